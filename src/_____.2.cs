@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class 障碍物旋转 : MonoBehaviour {
+    public int a = 100;
+    // Use this for initialization
+    public void Start()
+    {
+
+        // Each tick turns a*deltaTime degrees about local y. At time scale 0 it stops.
+        InvokeRepeating("旋转", 0, 0.01f);
+    }
+    private void 旋转()
+    {
+        transform.Rotate((new Vector3(0, 1, 0)) * a * Time.deltaTime);
+
+    }
+
+}
