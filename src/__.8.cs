@@ -44,7 +44,7 @@ public class 移动 : MonoBehaviour {
          
             if (Input.GetButtonUp("Jump"))
             {
-               
+                moveDirection.y = jumpSpeed;
             }
 
         }
