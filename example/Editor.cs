@@ -56,9 +56,9 @@ public static class Editor
                 g.SendMessage(w[0] == "hit" ? "OnCollisionEnter" : "OnTriggerEnter", w[0] == "hit" ? new Collision { collider = c } : c);
             }
         }
-        else if (GameObject.Find(w[0]))
+        else if (GameObject.Find(w[0]) is GameObject target && target)
         {
-            GameObject.Find(w[0]).SendMessage(w[1], w.Length < 3 ? null : int.TryParse(w[2], out var n) ? n : w[2]);
+            target.SendMessage(w[1], w.Length < 3 ? null : int.TryParse(w[2], out var n) ? n : w[2]);
         }
         else
         {
