@@ -29,6 +29,7 @@ public class 广告 : MonoBehaviour {
                 // Only a fully watched ad adds 10 to the shared life count. Skipped or failed ads
                 // give nothing.
                 按鈕.NUM2 += 10;
+                PlayerPrefs.SetInt("A", 按鈕.NUM2);
                 break;
             case ShowResult.Skipped:
                 Debug.Log("The ad was skipped before reaching the end.");

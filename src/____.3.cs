@@ -40,6 +40,7 @@ public class 时间计算 : MonoBehaviour {
 
             // Int Range excludes the max, so this adds 3 to 9 lives.
             按鈕.NUM2 += UnityEngine.Random.Range(3, 10);
+            PlayerPrefs.SetInt("A", 按鈕.NUM2);
             PlayerPrefs.SetFloat("no2", num);
         }
 

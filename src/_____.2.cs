@@ -6,12 +6,12 @@ public class 障碍物旋转 : MonoBehaviour {
     public void Start()
     {
 
-        // Each tick turns a*deltaTime degrees about local y. At time scale 0 it stops.
+        // Each tick turns a/100 degrees about local y, so a degrees a game second. At time scale 0 it stops.
         InvokeRepeating("旋转", 0, 0.01f);
     }
     private void 旋转()
     {
-        transform.Rotate((new Vector3(0, 1, 0)) * a * Time.deltaTime);
+        transform.Rotate((new Vector3(0, 1, 0)) * a * 0.01f);
 
     }
 

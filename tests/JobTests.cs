@@ -162,7 +162,10 @@ public class JobTests
             Editor.Start("关卡1");
             var screen = Type("加命 ads");
             Assert.Contains("an ad is shown: rewardedVideo", screen);
-            Assert.Contains(result == ShowResult.Finished ? "\"x10\"" : "\"x0\"", screen);
+            var lives = result == ShowResult.Finished ? "\"x10\"" : "\"x0\"";
+            Assert.Contains(lives, screen);
+            Editor.Start("关卡1");
+            Assert.Contains(lives, Type());
         }
     }
 
@@ -175,6 +178,7 @@ public class JobTests
         var screen = Type("frames 8");
         Assert.True(Read(screen, "^倒计时 .* \"([\\d.]+)") > 199.9f);
         Assert.InRange(Read(screen, "\"x(\\d+)\""), 18, 24);
+        Assert.InRange(PlayerPrefs.GetInt("A"), 18, 24);
     }
 
     [Fact]
@@ -224,7 +228,7 @@ public class JobTests
     {
         PlayerPrefs.SetInt("失败次数", 2);
         Editor.Start("关卡1");
-        Assert.Contains("\"你失败了 2次\" \"使用时间 3秒\" fill 0.5", Type("frames 110", "enter 主角 剧情触发", "frames 100"));
+        Assert.Contains("\"你失败了 2次\" \"使用时间 3秒\" fill 0.5", Type("frames 110", "enter 主角 剧情触发", "frames 51"));
         Assert.Contains("\"你失败了 2次\" \"使用时间 3秒\" fill 1.00", Type("frames 200"));
         Assert.True(GameObject.Find("旁白").GetComponent<Text>().color.a >= 1);
     }

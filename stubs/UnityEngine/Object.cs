@@ -142,7 +142,7 @@ namespace UnityEngine
             pending.RemoveAll(p => !p.target.gameObject);
             foreach (var p in pending.ToArray().Where(p => p.due <= Time.now))
             {
-                if (pending.Contains(p))
+                while (pending.Contains(p) && p.due <= Time.now)
                 {
                     p.due += p.rate;
                     if (p.rate < 0)
