@@ -11,7 +11,7 @@ public class 障碍物旋转 : MonoBehaviour {
     }
     private void 旋转()
     {
-        transform.Rotate((new Vector3(0, 1, 0)) * a * 0.01f);
+        transform.Rotate(Vector3.up * a * 0.01f);
 
     }
 
